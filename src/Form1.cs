@@ -8,7 +8,7 @@ using Microsoft.DirectX;
 using Microsoft.DirectX.AudioVideoPlayback;
 using System.Runtime.InteropServices;
 using System.IO;
-using Microsoft.Data.Odbc;
+using System.Data.Odbc;
 using System.Diagnostics;
 
 
