@@ -428,8 +428,8 @@ namespace PeltaRio
                 // The paging controls appear only when the results do not fit on one page.
                 if (tresults > System.Convert.ToInt32(numresults))
                 {
-                    // Example: 30 results at 12 per page gives floor(2.5) + 1 = 3 pages.
-                    int pages = System.Convert.ToInt32(Math.Floor(System.Convert.ToDouble(tresults) / System.Convert.ToInt32(numresults))) + 1;
+                    // Example: 30 results at 12 per page gives ceiling(2.5) = 3 pages, and 24 give 2.
+                    int pages = System.Convert.ToInt32(Math.Ceiling(System.Convert.ToDouble(tresults) / System.Convert.ToInt32(numresults)));
                     numpagesint.Text = pages.ToString();
                     pagenum.Text = sqlpage.ToString() + " of " + pages.ToString();
                     pagenum.Visible = true;
@@ -552,13 +552,13 @@ namespace PeltaRio
             int tjump = System.Convert.ToInt32(pageJumpBox.Text) - 1;
             if (tjump < 0)
             {
-                statusText.Text = "Error: Page must be greater than 1.";
+                statusText.Text = "Error: Page must be greater than 0.";
             }
             else
             {
                 if (tjump > tpages)
                 {
-                    statusText.Text = "Error: Page must be less than " + tpages.ToString();
+                    statusText.Text = "Error: Page must be less than " + (tpages + 2).ToString();
                 }
                 else
                 {
@@ -701,7 +701,7 @@ namespace PeltaRio
                 {
                     player.Play();
                 }
-                if (!player.Paused && !player.Stopped)  // pause
+                else if (!player.Paused && !player.Stopped)  // pause
                 {
                     player.Pause();
                 }

@@ -24,7 +24,7 @@ namespace PeltaRio
             int minutes;
             double seconds;
             if (parts.Length != 2 || !int.TryParse(parts[0], out minutes) || minutes < 0
-                || !double.TryParse(parts[1], NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out seconds))
+                || !double.TryParse(parts[1], NumberStyles.AllowDecimalPoint, CultureInfo.CurrentCulture, out seconds))
             {
                 errortxt.Text = "Error: Type the position as mm:ss or mm:ss.fff.";
                 return;
