@@ -59,7 +59,7 @@ namespace PeltaRio
             // 
             // okbut
             // 
-            this.okbut.Location = new System.Drawing.Point(255, 80);
+            this.okbut.Location = new System.Drawing.Point(275, 80);
             this.okbut.Name = "okbut";
             this.okbut.Size = new System.Drawing.Size(75, 23);
             this.okbut.TabIndex = 0;
@@ -70,7 +70,7 @@ namespace PeltaRio
             // AboutBox1
             // 
             this.AcceptButton = this.okbut;
-            this.ClientSize = new System.Drawing.Size(340, 112);
+            this.ClientSize = new System.Drawing.Size(360, 112);
             this.Controls.Add(this.productName);
             this.Controls.Add(this.version);
             this.Controls.Add(this.description);

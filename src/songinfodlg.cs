@@ -94,9 +94,8 @@ namespace PeltaRio
                 names[i].AutoSize = true;
                 names[i].Location = new System.Drawing.Point(8, 10 + 22 * i);
                 names[i].Text = texts[i];
-                values[i].AutoEllipsis = true;
+                values[i].AutoSize = true;
                 values[i].Location = new System.Drawing.Point(60, 10 + 22 * i);
-                values[i].Size = new System.Drawing.Size(300, 13);
                 this.Controls.Add(names[i]);
                 this.Controls.Add(values[i]);
             }
