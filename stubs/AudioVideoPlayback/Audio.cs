@@ -4,6 +4,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text;
 
 namespace Microsoft.DirectX.AudioVideoPlayback
 {
@@ -35,12 +36,13 @@ namespace Microsoft.DirectX.AudioVideoPlayback
         {
             using (BinaryReader reader = new BinaryReader(File.OpenRead(fileName)))
             {
-                if (new string(reader.ReadChars(4)) != "RIFF" || reader.ReadInt32() < 0 || new string(reader.ReadChars(4)) != "WAVE")
+                string riff = Encoding.ASCII.GetString(reader.ReadBytes(12));
+                if (!riff.StartsWith("RIFF") || !riff.EndsWith("WAVE"))
                     throw new InvalidDataException("The file format of " + fileName + " cannot be played.");
                 int byteRate = 0;
                 while (true)
                 {
-                    string chunk = new string(reader.ReadChars(4));
+                    string chunk = Encoding.ASCII.GetString(reader.ReadBytes(4));
                     int size = reader.ReadInt32();
                     if (chunk == "data" && byteRate > 0)
                         return new Audio((double)size / byteRate);
@@ -50,7 +52,8 @@ namespace Microsoft.DirectX.AudioVideoPlayback
                         byteRate = reader.ReadInt32();
                         size -= 12;
                     }
-                    reader.ReadBytes(size);
+                    // Chunks are padded to an even size.
+                    reader.ReadBytes(size + (size & 1));
                 }
             }
         }
