@@ -69,6 +69,16 @@ static char *section_of(char *line)
     return trim(t + 1);
 }
 
+/* The trimmed key of a "key=value" line, or NULL; the value goes to *value. The line is changed. */
+static char *key_of(char *line, char **value)
+{
+    char *eq = strchr(line, '=');
+    if (eq == NULL) return NULL;
+    *eq = '\0';
+    *value = trim(eq + 1);
+    return trim(line);
+}
+
 static char *path_of(const wchar16 *file)
 {
     char *path = to_utf8(file);
@@ -86,17 +96,15 @@ int GetPrivateProfileStringW(const wchar16 *app, const wchar16 *key, const wchar
     int count, in = 0, n;
     char **lines = read_lines(path, &count);
     for (int i = 0; i < count; i++) {
-        char *line = strdup(lines[i]), *name = section_of(line), *eq;
+        char *line = strdup(lines[i]), *name = section_of(line), *k, *v;
         if (name != NULL) in = strcasecmp(name, sect) == 0;
-        else if (in && (eq = strchr(lines[i], '=')) != NULL) {
-            *eq = '\0';
-            char *k = trim(lines[i]);
+        else if (in && (k = key_of(lines[i], &v)) != NULL) {
             if (want == NULL) {
                 keys = realloc(keys, keyslen + strlen(k) + 1);
                 memcpy(keys + keyslen, k, strlen(k) + 1);
                 keyslen += strlen(k) + 1;
             } else if (value == NULL && strcasecmp(k, want) == 0) {
-                value = strdup(trim(eq + 1));
+                value = strdup(v);
             }
         }
         free(line);
@@ -124,16 +132,13 @@ int WritePrivateProfileStringW(const wchar16 *app, const wchar16 *key, const wch
     int count, in = 0, found = -1, last = -1, replace = -1;
     char **lines = read_lines(path, &count);
     for (int i = 0; i < count && replace < 0; i++) {
-        char *line = strdup(lines[i]), *name = section_of(line), *eq;
+        char *line = strdup(lines[i]), *name = section_of(line), *k, *v;
         if (name != NULL) {
             in = strcasecmp(name, sect) == 0;
             if (in && found < 0) found = last = i;
         } else if (in) {
             if (*trim(line) != '\0') last = i;
-            if ((eq = strchr(line, '=')) != NULL) {
-                *eq = '\0';
-                if (strcasecmp(trim(line), want) == 0) replace = i;
-            }
+            if ((k = key_of(line, &v)) != NULL && strcasecmp(k, want) == 0) replace = i;
         }
         free(line);
     }
