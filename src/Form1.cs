@@ -350,7 +350,8 @@ namespace PeltaRio
             try
             {
                 // do sql connection
-                OdbcConnection DbConnection = new OdbcConnection("DSN=samdb");
+                // The using closes the connection also when a row cannot be read.
+                using OdbcConnection DbConnection = new OdbcConnection("DSN=samdb");
                 DbConnection.Open();
                 // get results
                 string query = "SELECT songlist.artist, songlist.title, songlist.album, songlist.duration, songlist.ID, songlist.trackno, songlist.filename FROM songlist" + tcatjoin + " WHERE (songtype = \"W\" || songtype = \"S\") " + tsqlwhere + " " + tcatwhere + " " + tsqlorder + " ORDER BY " + orderby + " LIMIT " + limitby + "," + numresults;
@@ -546,10 +547,10 @@ namespace PeltaRio
         private void pageJumpGo_Click(object sender, System.EventArgs e)
         {
             // Pages are compared zero-based: tjump is the typed page minus 1, and doSubmit adds 1
-            // back.
+            // back. Text that is no number counts as below page 1.
             int tpages = System.Convert.ToInt32(numpagesint.Text) - 1;
             int tpage = System.Convert.ToInt32(sqlpageint.Text);
-            int tjump = System.Convert.ToInt32(pageJumpBox.Text) - 1;
+            int tjump = int.TryParse(pageJumpBox.Text, out tjump) ? tjump - 1 : -1;
             if (tjump < 0)
             {
                 statusText.Text = "Error: Page must be greater than 0.";

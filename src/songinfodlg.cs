@@ -20,7 +20,7 @@ namespace PeltaRio
         {
             try
             {
-                OdbcConnection DbConnection = new OdbcConnection("DSN=samdb");
+                using OdbcConnection DbConnection = new OdbcConnection("DSN=samdb");
                 DbConnection.Open();
                 string query = "SELECT artist, title, album, trackno, duration, filename FROM songlist WHERE ID = ?";
                 OdbcCommand DbCommand = new OdbcCommand(query);

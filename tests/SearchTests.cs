@@ -127,6 +127,9 @@ namespace PeltaRio.Tests
                 Field<TextBox>(form, "pageJumpBox").Text = "5";
                 Field<Button>(form, "pageJumpGo").PerformClick();
                 Assert.Equal("Error: Page must be less than 4", form.statusText.Text);
+                Field<TextBox>(form, "pageJumpBox").Text = "two";
+                Field<Button>(form, "pageJumpGo").PerformClick();
+                Assert.Equal("Error: Page must be greater than 0.", form.statusText.Text);
                 Assert.Equal("1 of 3", Field<Label>(form, "pagenum").Text);
             }
         }
