@@ -234,7 +234,7 @@ namespace PeltaRio
             if (searchExact.Checked != true)
             {
                 // break up words.
-                string[] words = tsearch.Split(System.Convert.ToChar(" "));
+                string[] words = tsearch.Split(' ');
                 foreach (string term in words)
                 { // search individual words
                     tsqlquery = "%" + term + "%"; // wildcards
@@ -361,9 +361,9 @@ namespace PeltaRio
                 OdbcDataReader reader = DbCommand.ExecuteReader();
                 while (reader.Read())
                 {
-                    string sPerformingArtist = reader.GetString(0).ToString();
-                    string sSongTitle = reader.GetString(1).ToString();
-                    string sAlbumTitle = reader.GetString(2).ToString();
+                    string sPerformingArtist = reader.GetString(0);
+                    string sSongTitle = reader.GetString(1);
+                    string sAlbumTitle = reader.GetString(2);
                     int tsduration = reader.GetInt32(3);
                     string tSongid = reader.GetInt32(4).ToString();
                     int tTrackno = reader.GetInt32(5);
@@ -371,7 +371,7 @@ namespace PeltaRio
                     // The track number is padded to two digits so that sorting this text column
                     // puts "09" before "10".
                     if (tTrackno < 10) tTrackno2 = "0" + tTrackno.ToString(); else tTrackno2 = tTrackno.ToString();
-                    string tfilename = reader.GetString(6).ToString();
+                    string tfilename = reader.GetString(6);
                     // merge artist and title together
                     string songname = sPerformingArtist + " - " + sSongTitle;
                     // The duration field is in milliseconds. 215000 becomes 215 seconds, shown as
@@ -462,7 +462,7 @@ namespace PeltaRio
         public static string parseTime(double duration, bool showms)
         {
             // returns string minutes:seconds
-            double minutes = Math.Floor(Convert.ToDouble(duration / 60));
+            double minutes = Math.Floor(duration / 60);
             double seconds = 0;
             if (showms)
                 seconds = Math.Round(duration - (60 * minutes), 3);
