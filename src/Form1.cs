@@ -377,7 +377,7 @@ namespace PeltaRio
                     // The duration field is in milliseconds. 215000 becomes 215 seconds, shown as
                     // "03:35".
                     int sdurationi = (tsduration / 1000);
-                    string sduration = parseTime(sdurationi, false);
+                    string sduration = formatTime(sdurationi, false);
                     // array this stuff
                     string[] newrow = { songname, sAlbumTitle, tTrackno2, sduration, tSongid, tfilename };
                     // put it in the table!
@@ -459,7 +459,7 @@ namespace PeltaRio
         /// Formats seconds as mm:ss. 215 gives "03:35". With showms, fractional seconds are kept to
         /// 3 places: 75.5 gives "01:15.5".
         /// </summary>
-        public static string parseTime(double duration, bool showms)
+        public static string formatTime(double duration, bool showms)
         {
             // returns string minutes:seconds
             double minutes = Math.Floor(duration / 60);
@@ -599,7 +599,7 @@ namespace PeltaRio
                 // CurrentPosition is in seconds, and multiplying by 10 matches the trackbar scale.
                 // Errors are swallowed because there may be no player yet.
                 playpos.Value = Convert.ToInt32(currpos * 10);
-                playpostxt.Text = parseTime(currpos, true);
+                playpostxt.Text = formatTime(currpos, true);
             }
             catch { }
         }

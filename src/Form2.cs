@@ -13,13 +13,13 @@ namespace PeltaRio
         public Form2()
         {
             InitializeComponent();
-            lengthtxt.Text = Form1.parseTime(Form1.player.Duration, true);
-            positiontxt.Text = Form1.parseTime(Form1.player.CurrentPosition, true);
+            lengthtxt.Text = Form1.formatTime(Form1.player.Duration, true);
+            positiontxt.Text = Form1.formatTime(Form1.player.CurrentPosition, true);
         }
 
         private void seekbut_Click(object sender, System.EventArgs e)
         {
-            // The position is typed as Form1.parseTime writes it: mm:ss or mm:ss.fff.
+            // The position is typed as Form1.formatTime writes it: mm:ss or mm:ss.fff.
             string[] parts = seekBox.Text.Split(':');
             int minutes;
             double seconds;
@@ -32,7 +32,7 @@ namespace PeltaRio
             errortxt.Text = "";
             // The seek takes 100 ns units.
             Form1.player.SeekCurrentPosition((minutes * 60 + seconds) * 10000000d, SeekPositionFlags.AbsolutePositioning);
-            positiontxt.Text = Form1.parseTime(Form1.player.CurrentPosition, true);
+            positiontxt.Text = Form1.formatTime(Form1.player.CurrentPosition, true);
         }
 
         #region Windows Form Designer generated code

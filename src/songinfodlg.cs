@@ -34,7 +34,7 @@ namespace PeltaRio
                     album.Text = reader.GetString(2);
                     trackno.Text = reader.GetInt32(3).ToString();
                     // The duration field is in milliseconds.
-                    length.Text = Form1.parseTime(reader.GetInt32(4) / 1000, false);
+                    length.Text = Form1.formatTime(reader.GetInt32(4) / 1000, false);
                     filename.Text = reader.GetString(5);
                 }
                 DbConnection.Close();
