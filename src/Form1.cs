@@ -139,11 +139,11 @@ namespace PeltaRio
             if ((e.ColumnIndex == 2) && (e.RowIndex >= 0))
             { // Open song info
                 string tsongid = data.Rows[e.RowIndex].Cells["songid"].Value.ToString();
-                songinfodlg f2 = new songinfodlg();
-                f2.songid = tsongid; // set songid
-                f2.openSongInfo(); // show song info
+                songinfodlg infoDialog = new songinfodlg();
+                infoDialog.songid = tsongid; // set songid
+                infoDialog.openSongInfo(); // show song info
                 // The dialog is disposed as soon as openSongInfo returns.
-                f2.Dispose();
+                infoDialog.Dispose();
             }
 
             if ((e.ColumnIndex == 1) && (e.RowIndex >= 0))
