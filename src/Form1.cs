@@ -217,7 +217,7 @@ namespace PeltaRio
             // setup selects
             string category = categoryList.Items[categoryList.SelectedIndex].ToString();
             string tsqlwhere = null;
-            string tsqlorder = null;
+            string tsqlgroup = null;
             string tsqlquery = null;
             string tcatjoin = null;
             string tcatwhere = null;
@@ -297,18 +297,18 @@ namespace PeltaRio
             {
                 // GROUP BY is placed after the WHERE parts and before ORDER BY in the built query.
                 // doSort is a grid column plus 1 (see sortColumn), so 2 is the album column.
-                tsqlorder = "GROUP by songlist.album ";
+                tsqlgroup = "GROUP by songlist.album ";
                 doSort = 2; // sort by album
             }
             if (searchlimit == 2)
             {
-                tsqlorder = "GROUP by songlist.artist ";
+                tsqlgroup = "GROUP by songlist.artist ";
                 doSort = 1; // sort by artist
                 orderby = "artist";
             }
             if (searchlimit == 3)
             {
-                tsqlorder = "GROUP by songlist.title ";
+                tsqlgroup = "GROUP by songlist.title ";
                 // Column 1 is the "Artist - Title" column.
                 doSort = 1;
             }
@@ -354,7 +354,7 @@ namespace PeltaRio
                 using OdbcConnection DbConnection = new OdbcConnection("DSN=samdb");
                 DbConnection.Open();
                 // get results
-                string query = "SELECT songlist.artist, songlist.title, songlist.album, songlist.duration, songlist.ID, songlist.trackno, songlist.filename FROM songlist" + tcatjoin + " WHERE (songtype = \"W\" || songtype = \"S\") " + tsqlwhere + " " + tcatwhere + " " + tsqlorder + " ORDER BY " + orderby + " LIMIT " + limitby + "," + numresults;
+                string query = "SELECT songlist.artist, songlist.title, songlist.album, songlist.duration, songlist.ID, songlist.trackno, songlist.filename FROM songlist" + tcatjoin + " WHERE (songtype = \"W\" || songtype = \"S\") " + tsqlwhere + " " + tcatwhere + " " + tsqlgroup + " ORDER BY " + orderby + " LIMIT " + limitby + "," + numresults;
                 OdbcCommand DbCommand = new OdbcCommand(query);
                 DbCommand.Connection = DbConnection;
                 addParams(DbCommand, sqlparams);
@@ -386,9 +386,9 @@ namespace PeltaRio
                 reader.Close();
                 // With GROUP BY, COUNT(*) returns one row per group, so the groups are counted by
                 // reading every row instead.
-                if (tsqlorder != null) // sqlorder is not null, do it a different way...
+                if (tsqlgroup != null) // sqlgroup is not null, do it a different way...
                 {
-                    query = "SELECT songlist.trackno FROM songlist" + tcatjoin + " WHERE (songtype = \"W\" || songtype = \"S\") " + tsqlwhere + " " + tcatwhere + " " + tsqlorder;
+                    query = "SELECT songlist.trackno FROM songlist" + tcatjoin + " WHERE (songtype = \"W\" || songtype = \"S\") " + tsqlwhere + " " + tcatwhere + " " + tsqlgroup;
                     DbCommand = new OdbcCommand(query);
                     DbCommand.Connection = DbConnection;
                     addParams(DbCommand, sqlparams);
@@ -399,7 +399,7 @@ namespace PeltaRio
                 else
                 {
                     // set total results...
-                    query = "SELECT COUNT(*) FROM songlist" + tcatjoin + " WHERE (songtype = \"W\" || songtype = \"S\") " + tsqlwhere + " " + tcatwhere + " " + tsqlorder;
+                    query = "SELECT COUNT(*) FROM songlist" + tcatjoin + " WHERE (songtype = \"W\" || songtype = \"S\") " + tsqlwhere + " " + tcatwhere + " " + tsqlgroup;
                     DbCommand = new OdbcCommand(query);
                     DbCommand.Connection = DbConnection;
                     addParams(DbCommand, sqlparams);
