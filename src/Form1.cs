@@ -794,31 +794,31 @@ namespace PeltaRio
 
         private void playpos_KeyDown(object sender, KeyEventArgs e)
         {
-            int iNewValue = 0;
+            int iChange = 0;
 
             if (e.KeyCode == Keys.Left || e.KeyCode == Keys.Up)
             {
-                iNewValue = -playpos.SmallChange;
+                iChange = -playpos.SmallChange;
             }
 
             if (e.KeyCode == Keys.Right || e.KeyCode == Keys.Down)
             {
-                iNewValue = playpos.SmallChange;
+                iChange = playpos.SmallChange;
             }
 
             if (e.KeyCode == Keys.PageUp)
             {
-                iNewValue = -(playpos.SmallChange * 10);
+                iChange = -(playpos.SmallChange * 10);
             }
 
             if (e.KeyCode == Keys.PageDown)
             {
-                iNewValue = playpos.SmallChange * 10;
+                iChange = playpos.SmallChange * 10;
             }
 
-            if (iNewValue != 0)
+            if (iChange != 0)
             {
-                int newValue = playpos.Value + iNewValue;
+                int newValue = playpos.Value + iChange;
                 if (newValue < 0) { newValue = 0; }
                 // Past the end, the seek lands 2 tenths before the end of the track.
                 if (newValue > ( player.Duration * 10) ) { newValue = Convert.ToInt32(player.Duration * 10) - 2; }
@@ -829,31 +829,31 @@ namespace PeltaRio
 
         private void volSlider_KeyDown(object sender, KeyEventArgs e)
         {
-            int iNewValue = 0;
+            int iChange = 0;
 
             if (e.KeyCode == Keys.Left || e.KeyCode == Keys.Up)
             {
-                iNewValue = -volSlider.SmallChange;
+                iChange = -volSlider.SmallChange;
             }
 
             if (e.KeyCode == Keys.Right || e.KeyCode == Keys.Down)
             {
-                iNewValue = volSlider.SmallChange;
+                iChange = volSlider.SmallChange;
             }
 
             if (e.KeyCode == Keys.PageUp)
             {
-                iNewValue = -(volSlider.SmallChange * 5);
+                iChange = -(volSlider.SmallChange * 5);
             }
 
             if (e.KeyCode == Keys.PageDown)
             {
-                iNewValue = volSlider.SmallChange * 5;
+                iChange = volSlider.SmallChange * 5;
             }
 
-            if (iNewValue != 0)
+            if (iChange != 0)
             {
-                int newValue = volSlider.Value + iNewValue;
+                int newValue = volSlider.Value + iChange;
 
                 // Going above the slider maximum sets -1, keeping the player volume below 0.
                 if (newValue > volSlider.Maximum) { newValue = -1; }
